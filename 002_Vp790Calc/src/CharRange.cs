@@ -1,0 +1,10 @@
+using System;
+
+namespace Vp790Calc
+{
+    [Serializable]
+    public class CharRange:Range
+    {
+
+    }
+}
