@@ -1,0 +1,43 @@
+/*
+ * Lets XmlSerializer read an abstract type: the element's type attribute names the concrete
+ * subtype (a class in T's namespace), which is read in its place. Implicit conversions to and
+ * from T let a member of type T hold the concrete object. The program only reads the list.
+ */
+using System;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+namespace Vp790Calc
+{
+    public class AbstractXmlSerializer<T> : IXmlSerializable
+    {
+        private T _data;
+
+        public static implicit operator T(AbstractXmlSerializer<T> serializer)
+        {
+            return serializer == null ? default(T) : serializer._data;
+        }
+
+        public static implicit operator AbstractXmlSerializer<T>(T data)
+        {
+            return data == null ? null : new AbstractXmlSerializer<T> { _data = data };
+        }
+
+        public XmlSchema GetSchema()
+        {
+            return null;
+        }
+
+        public void ReadXml(XmlReader reader)
+        {
+            Type type = typeof(T).Assembly.GetType(typeof(T).Namespace + "." + reader.GetAttribute("type"), true);
+            _data = (T)new XmlSerializer(type, new XmlRootAttribute(reader.LocalName)).Deserialize(reader);
+        }
+
+        public void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
