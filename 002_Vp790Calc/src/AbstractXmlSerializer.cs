@@ -4,6 +4,7 @@
  * from T let a member of type T hold the concrete object. The program only reads the list.
  */
 using System;
+using System.Collections.Concurrent;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -12,6 +13,10 @@ namespace Vp790Calc
 {
     public class AbstractXmlSerializer<T> : IXmlSerializable
     {
+        // One serializer for each element name and subtype: a serializer made with its own root
+        // is not cached by XmlSerializer itself.
+        private static readonly ConcurrentDictionary<string, XmlSerializer> _serializers = new ConcurrentDictionary<string, XmlSerializer>();
+
         private T _data;
 
         public static implicit operator T(AbstractXmlSerializer<T> serializer)
@@ -31,8 +36,11 @@ namespace Vp790Calc
 
         public void ReadXml(XmlReader reader)
         {
-            Type type = typeof(T).Assembly.GetType(typeof(T).Namespace + "." + reader.GetAttribute("type"), true);
-            _data = (T)new XmlSerializer(type, new XmlRootAttribute(reader.LocalName)).Deserialize(reader);
+            string typeName = typeof(T).Namespace + "." + reader.GetAttribute("type");
+            string elementName = reader.LocalName;
+            XmlSerializer serializer = _serializers.GetOrAdd(elementName + " " + typeName,
+                key => new XmlSerializer(typeof(T).Assembly.GetType(typeName, true), new XmlRootAttribute(elementName)));
+            _data = (T)serializer.Deserialize(reader);
         }
 
         public void WriteXml(XmlWriter writer)
