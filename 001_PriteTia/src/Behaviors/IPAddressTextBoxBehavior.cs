@@ -132,6 +132,7 @@ namespace PriteTia.Behaviors
                     try
                     {
                         SetIP(sender as TextBox, System.Net.IPAddress.Parse(pastedText));
+                        e.CancelCommand();
                     }
                     catch { }
                 }
