@@ -85,8 +85,15 @@ namespace Vp790Calc.Tests
         public void AFunctionWithNoInputHasEmptyData()
         {
             Choose("Brightness", "Get");
+            _vm.SelectedValue2 = 2L;
 
             Assert.EndsWith("5046" + "0002" + "00000000" + "00000000", _vm.StringToSend);
+        }
+
+        [Fact]
+        public void ALengthKeepsOnlyTheBytesAskedFor()
+        {
+            Assert.Equal("345678", HelpFunctions.IntToNumOfByteData(0x12345678, 3));
         }
 
         [Fact]

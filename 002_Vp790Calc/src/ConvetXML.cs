@@ -1,7 +1,7 @@
 /*
  * Loads the function list once by deserializing the embedded resource
  * Vp790Calc.Vp-790FunctionList.xml in the constructor, and returns that same FunctionList object
- * on every getsubfunctions call.
+ * on every getsubfunctions call. The reader and its stream are closed once it is read.
  */
 using System.Xml.Serialization;
 using System.IO;
@@ -28,6 +28,7 @@ namespace Vp790Calc
             s = new XmlSerializer(typeof(FunctionList));
 
             f = ((FunctionList)s.Deserialize(r));
+            r.Dispose();
         }
 
         public FunctionList getsubfunctions()

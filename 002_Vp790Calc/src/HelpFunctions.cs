@@ -32,7 +32,7 @@ namespace Vp790Calc
             {
                 strResult = strResult + string.Format("0x{0},", item);
             }
-            return strResult.Substring(0, strResult.Length - 1);
+            return strResult.Substring(0, Math.Max(0, strResult.Length - 1));
         }
 
         public static string ConvertStringHexTo_WhiteSpace(string str)
@@ -44,7 +44,7 @@ namespace Vp790Calc
             {
                 strResult = strResult + string.Format("{0} ", item);
             }
-            return strResult.Substring(0, strResult.Length - 1);
+            return strResult.Substring(0, Math.Max(0, strResult.Length - 1));
         }
 
         public static string ConvertStringHexTo_dolar(string str)
@@ -56,7 +56,7 @@ namespace Vp790Calc
             {
                 strResult = strResult + string.Format("{0}$", item);
             }
-            return strResult.Substring(0, strResult.Length - 1);
+            return strResult.Substring(0, Math.Max(0, strResult.Length - 1));
         }
 
         public static string StringAsciiToStringByteData(string str)
@@ -83,7 +83,7 @@ namespace Vp790Calc
                     strResult = strResult + string.Format("{0:X2}", (Length & 0xff));
                     break;
                 }
-                strResult = strResult + string.Format("{0:X2}", (Length >> (i - 1) * 8));
+                strResult = strResult + string.Format("{0:X2}", (Length >> (i - 1) * 8) & 0xff);
 
             }
             return strResult;
@@ -103,7 +103,7 @@ namespace Vp790Calc
         public static int convertFromBytesToInt(byte[] array) 
         {
             if (BitConverter.IsLittleEndian)
-                Array.Reverse(array);
+                array = array.Reverse().ToArray();
             return BitConverter.ToInt32(array, 0);
         } 
 

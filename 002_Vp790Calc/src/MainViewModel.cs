@@ -20,6 +20,7 @@ namespace Vp790Calc
         public MainViewModel()
         {
             _SerialPort = new SerialPort();
+            _SerialPort.Encoding = Encoding.GetEncoding(28591); // one char for each byte, 0x00 to 0xFF
 
             _SerialPort.DataReceived += DataReceivedHandler;
             _theFunctions = new ConvetXML();
@@ -205,7 +206,7 @@ namespace Vp790Calc
 
                 if (_ansRecived.Length >= 60)
                 {
-                    int theDataLen = HelpFunctions.convertFromBytesToInt(Encoding.ASCII.GetBytes(_ansRecived.Substring(56, 4)));
+                    int theDataLen = HelpFunctions.convertFromBytesToInt(_SerialPort.Encoding.GetBytes(_ansRecived.Substring(56, 4)));
 
                     if (_ansRecived.Length >= 60 + theDataLen)
                     {
@@ -219,6 +220,7 @@ namespace Vp790Calc
                         }
 
                         _SerialPort.Write(HelpFunctions.StringHexToByteArray(ackMessage), 0, HelpFunctions.StringHexToByteArray(ackMessage).Count());
+                        _ansRecived = "";
                     }
                 }
             }
@@ -562,7 +564,7 @@ namespace Vp790Calc
             {
                 SetProperty(ref _SelectedValue2, value, "SelectedValue2");
 
-                if (_chosenFunction != null)
+                if (_chosenFunction != null && _chosenFunction.InputParameters.Count > 0)
                 {
                     SelectedValueAsSelectedType = GetSelctedValueAsSelectedType(
                         _SelectedValue1, _SelectedValue2, _chosenFunction.InputParameters[0].type);

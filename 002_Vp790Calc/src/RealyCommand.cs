@@ -7,7 +7,11 @@ namespace Vp790Calc
     {
         readonly Func<bool> _canexecue;
         readonly Action _execue;
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public RealyCommand(Action EX)
             : this(EX, null)

@@ -28,8 +28,6 @@ namespace PriteTia.Behaviors
             obj.SetValue(SelectionBackgroundProperty, value);
         }
 
-        private static FrameworkElement _selectionBackground;
-
         private static void OnSelectionBackgroundChanged(
           DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
@@ -62,8 +60,6 @@ namespace PriteTia.Behaviors
 
                     // Add text changed handler.
                     (sender as TextBox).TextChanged += TextBox_TextChanged;
-
-                    _selectionBackground = e.NewValue as FrameworkElement;
                 }
             }
         }
@@ -88,7 +84,7 @@ namespace PriteTia.Behaviors
 
         private static void TextBox_GotFocus(object sender, RoutedEventArgs e)
         {
-            _selectionBackground.Visibility = Visibility.Hidden;
+            GetSelectionBackground((DependencyObject)sender).Visibility = Visibility.Hidden;
 
             // When the user uses the tab to focus this control.
             if (Mouse.LeftButton != MouseButtonState.Pressed)
@@ -127,7 +123,7 @@ namespace PriteTia.Behaviors
                 pastedText = pastedText.Replace(" ", string.Empty);
 
                 // Only deal with a valid IP address or else it will throw an exception.
-                if (_selectionBackground.Visibility == Visibility.Visible)
+                if (GetSelectionBackground((DependencyObject)sender).Visibility == Visibility.Visible)
                 {
                     try
                     {
@@ -142,7 +138,7 @@ namespace PriteTia.Behaviors
         private static void OnClipboardCopy(object sender, DataObjectCopyingEventArgs e)
         {
             IPAddress ip = GetIP(sender as TextBox);
-            if (_selectionBackground.Visibility == Visibility.Visible && ip != null)
+            if (GetSelectionBackground((DependencyObject)sender).Visibility == Visibility.Visible && ip != null)
             {
                 Task.Factory.StartNew(() =>
                 {

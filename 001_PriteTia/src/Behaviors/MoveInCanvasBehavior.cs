@@ -28,11 +28,13 @@ namespace PriteTia.Behaviors {
                 if(e.NewValue != null) {
                     element.MouseDown += Element_MouseDown;
                     element.MouseUp += Element_MouseUp;
-                    element.MouseMove += (obj, arg) => Element_MouseMove((UIElement)e.NewValue, obj, arg);
+                    element.MouseMove -= Element_MouseMove;
+                    element.MouseMove += Element_MouseMove;
                 }
                 else {
                     element.MouseDown -= Element_MouseDown;
                     element.MouseUp -= Element_MouseUp;
+                    element.MouseMove -= Element_MouseMove;
                 }
             }
         }
@@ -48,6 +50,11 @@ namespace PriteTia.Behaviors {
             _mouseYPosition = e.GetPosition(null).Y;
             _isMouseCaptured = true;
             element.CaptureMouse();
+        }
+
+        static void Element_MouseMove(object sender, MouseEventArgs e)
+        {
+            Element_MouseMove(GetElementParam((DependencyObject)sender), sender, e);
         }
 
         static void Element_MouseMove(UIElement parent, object sender, MouseEventArgs e)

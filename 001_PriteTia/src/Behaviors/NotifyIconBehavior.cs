@@ -64,9 +64,9 @@ namespace PriteTia.Behaviors
                         _notifyIcon.BalloonTipText = "The application has been minimised. Click the tray icon to show.";
                         _notifyIcon.BalloonTipTitle = wnd.Title;
                         _notifyIcon.Text = wnd.Title;
-                        // The icon shown in the tray is the one associated with the file named by
-                        // the entry assembly's manifest module.
-                        _notifyIcon.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().ManifestModule.Name);
+                        // The icon shown in the tray is the one associated with the entry
+                        // assembly's file.
+                        _notifyIcon.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
                         // The delegate captures the window that created the icon, so clicks always
                         // restore that window. Show raises IsVisibleChanged, which hides the icon,
                         // before the stored state is applied.

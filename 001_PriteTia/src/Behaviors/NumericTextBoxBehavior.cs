@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
+using System.Globalization;
 
 namespace PriteTia.Behaviors
 {
@@ -225,7 +226,7 @@ namespace PriteTia.Behaviors
         {
             string s1 = tb.Text;
 
-            if (decimal.TryParse(s1, out decimal valueIfValid) || s1 == string.Empty || s1 == "-" || s1.LastOrDefault() == '.')
+            if (decimal.TryParse(s1, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal valueIfValid) || s1 == string.Empty || s1 == "-" || s1.LastOrDefault() == '.')
             {
                 if (!double.IsNaN(GetMaxVal(tb)))
                 {
@@ -234,7 +235,9 @@ namespace PriteTia.Behaviors
                 }
                 if (!double.IsNaN(GetMinVal(tb)))
                 {
-                    if ((double)valueIfValid < GetMinVal(tb))
+                    // A value that is not negative may be the start of one that reaches the
+                    // minimum (the 1 of 10, or the emptied field), so only a negative one is refused.
+                    if ((double)valueIfValid < GetMinVal(tb) && valueIfValid < 0)
                         return false;
                 }
                 if (s1.Contains('-') && GetMinVal(tb) >= 0)

@@ -103,6 +103,7 @@ namespace PriteTia.Behaviors
 
         private static void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
+            _wnd = (Window)sender;
             if (IsResizable())
             {
                 _resizePoint = _wnd.PointToScreen(Mouse.GetPosition(_wnd)); // Получаем точку, где нажали мышкой
@@ -126,6 +127,7 @@ namespace PriteTia.Behaviors
 
         private static void Window_MouseMove(object sender, MouseEventArgs e)
         {
+            _wnd = (Window)sender;
             if (IsResizable())
             {
                 var right = e.GetPosition(_wnd).X;

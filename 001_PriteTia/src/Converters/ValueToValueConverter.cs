@@ -45,10 +45,9 @@ namespace PriteTia.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The == operator on object compares references: a value matches only when it is the
-            // same instance as InputTrueVal, and null matches a null InputTrueVal. Two separately
-            // boxed equal numbers do not match.
-            return value == InputTrueVal ? OutputTrueVal : OutputFalseVal;
+            // Equals compares the values, so two separately boxed equal numbers match, and null
+            // matches a null InputTrueVal.
+            return Equals(value, InputTrueVal) ? OutputTrueVal : OutputFalseVal;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -26,12 +26,16 @@ namespace Vp790Calc.Behaviors
             var combo = obj as ComboBox;
             if (combo == null) return;
 
-            combo.Loaded += (s, e) =>
-            {
-                var dpObj = combo.FindChild("PART_EditableTextBox",typeof(TextBox) );
-                if (dpObj == null) return;
-                dpObj.SetValue(TextBox.MaxLengthProperty, args.NewValue);
-            };
+            combo.Loaded -= Combo_Loaded;
+            combo.Loaded += Combo_Loaded;
+            Combo_Loaded(combo, null);
+        }
+
+        private static void Combo_Loaded(object sender, RoutedEventArgs e)
+        {
+            var dpObj = ((ComboBox)sender).FindChild("PART_EditableTextBox",typeof(TextBox) );
+            if (dpObj == null) return;
+            dpObj.SetValue(TextBox.MaxLengthProperty, GetMaxLength((ComboBox)sender));
         }
     }
 }

@@ -425,7 +425,7 @@ namespace Vp790Calc.Behaviors
         }
 
         /// <summary>
-        /// Handlers are attached whatever the new IsEnable value is. Removing them first keeps
+        /// Handlers are attached only while IsEnable is true. Removing them first keeps
         /// repeated changes from subscribing the same handler twice, and elements other than
         /// TextBox are ignored.
         /// </summary>
@@ -438,6 +438,8 @@ namespace Vp790Calc.Behaviors
             tb.PreviewKeyDown -= tbb_KeyDown;
             DataObject.RemovePastingHandler(tb, OnClipboardPaste);
             DataObject.RemoveCopyingHandler(tb, OnClipboardCopy);
+            if (!(bool)e.NewValue)
+                return;
 
             tb.PreviewKeyDown += tbb_KeyDown;
             tb.PreviewTextInput += tbb_PreviewTextInput;

@@ -32,7 +32,7 @@ namespace Vp790Calc.UserControls
 			var val = (long)value;
 			
 			if (val < min) {
-				((NumericHexUpDown)d).Value = min;
+				d.SetCurrentValue(ValueProperty, min);
 				return min;
 			}
 			
@@ -52,7 +52,12 @@ namespace Vp790Calc.UserControls
 
         public static readonly System.Windows.DependencyProperty MaxValProperty
             = System.Windows.DependencyProperty.Register("MaxVal", typeof(long), typeof(NumericHexUpDown),
-			new System.Windows.UIPropertyMetadata(0L));
+			new System.Windows.UIPropertyMetadata(0L, OnMaxValChanged));
+
+		private static void OnMaxValChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
+		{
+			((NumericHexUpDown)d).CoerceValue(ValueProperty);
+		}
 
         public long MinVal
         {

@@ -106,6 +106,9 @@ namespace Vp790Calc.UserControls
 
         protected virtual void OnIsRightStateChanged(RoutedPropertyChangedEventArgs<bool> args)
         {
+            // A disabled button keeps its disabled look; enabling it applies the state.
+            if (!IsEnabled)
+                return;
             if (args.NewValue == true)
             {
 

@@ -11,6 +11,7 @@ namespace Vp790Calc.converters
 
         private bool IsSigned;
         private bool IsNumeric;
+        private int NumOfByte;
 
         #endregion
 
@@ -35,6 +36,7 @@ namespace Vp790Calc.converters
 
             IsSigned = (bool)values[3];
             IsNumeric = (bool)values[1];
+            NumOfByte = (int)values[2];
             if ((bool)values[1])
             {
                 return ((long)values[0]).ToString();
@@ -74,7 +76,7 @@ namespace Vp790Calc.converters
                         hex = hex.Substring(1);
                     }
                 }
-                return new object[] { convertFromHexStringToDecimal(hex, IsSigned, hex.Length / 2) };
+                return new object[] { convertFromHexStringToDecimal(hex, IsSigned, NumOfByte) };
             }
 
         }
@@ -99,9 +101,13 @@ namespace Vp790Calc.converters
                         return "ERROR";
 
                     case 2:
-                        return System.Convert.ToUInt16(value).ToString("X4");
+                        if (value < 0x10000)
+                            return System.Convert.ToUInt16(value).ToString("X4");
+                        return "ERROR";
                     case 4:
-                        return System.Convert.ToUInt32(value).ToString("X8");
+                        if (value <= 0xFFFFFFFF)
+                            return System.Convert.ToUInt32(value).ToString("X8");
+                        return "ERROR";
 
                     default:
                         return "ERROR";
