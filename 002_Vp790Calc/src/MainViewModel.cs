@@ -331,10 +331,6 @@ namespace Vp790Calc
             {
                 Value1 = ((DiscreteValue) Value1).value;
             }
-            if (Value1 is System.Int64)
-            {
-                Value1 = (System.Int64)Value1;
-            }
 
             
 

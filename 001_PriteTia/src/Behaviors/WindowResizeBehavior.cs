@@ -172,7 +172,7 @@ namespace PriteTia.Behaviors
             if (((Window)sender).WindowState == WindowState.Maximized)
             {
                 ((Window)sender).WindowState = WindowState.Normal;
-                ViewCommands.MaximizeCommand.Execute((Window)sender);
+                ViewCommands.MaximizeCommand.Execute(sender);
             }
         }
 

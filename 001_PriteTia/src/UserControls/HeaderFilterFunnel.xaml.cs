@@ -65,7 +65,7 @@ namespace PriteTia.UserControls
         /// </summary>
         public object FilterSelectedItem
         {
-            get { return (object)GetValue(FilterSelectedItemProperty); }
+            get { return GetValue(FilterSelectedItemProperty); }
             set { SetValue(FilterSelectedItemProperty, value); }
         }
 
@@ -90,7 +90,7 @@ namespace PriteTia.UserControls
         /// </summary>
         public object FilterTakeAllItem
         {
-            get { return (object)GetValue(FilterTakeAllItemProperty); }
+            get { return GetValue(FilterTakeAllItemProperty); }
             set { SetValue(FilterTakeAllItemProperty, value); }
         }
     }

@@ -83,7 +83,7 @@ namespace Vp790Calc.Behaviors
              "NumberOfByteInHex",
              typeof(int),
              typeof(NumericUpDownBehavior),
-                 new UIPropertyMetadata((int) 0));
+                 new UIPropertyMetadata(0));
 
         public static int GetNumberOfByteInHex(DependencyObject obj)
         {
@@ -102,7 +102,7 @@ namespace Vp790Calc.Behaviors
              "IsNumeric",
              typeof(bool),
              typeof(NumericUpDownBehavior),
-                 new UIPropertyMetadata((bool)true));
+                 new UIPropertyMetadata(true));
 
         public static bool GetIsNumeric(DependencyObject obj)
         {
@@ -122,7 +122,7 @@ namespace Vp790Calc.Behaviors
              "IsSigned",
              typeof(bool),
              typeof(NumericUpDownBehavior),
-                 new UIPropertyMetadata((bool)false));
+                 new UIPropertyMetadata(false));
 
         public static bool GetIsSigned(DependencyObject obj)
         {
