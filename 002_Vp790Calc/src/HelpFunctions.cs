@@ -26,9 +26,7 @@ namespace Vp790Calc
         public static string ConvertStringHexTo_0x(string str)
         {
             string strResult = "";
-            List<string> strList;
-            strList = Split(str, 2);
-            foreach (var item in strList)
+            foreach (var item in Split(str, 2))
             {
                 strResult = strResult + string.Format("0x{0},", item);
             }
@@ -38,9 +36,7 @@ namespace Vp790Calc
         public static string ConvertStringHexTo_WhiteSpace(string str)
         {
             string strResult = "";
-            List<string> strList;
-            strList = Split(str, 2);
-            foreach (var item in strList)
+            foreach (var item in Split(str, 2))
             {
                 strResult = strResult + string.Format("{0} ", item);
             }
@@ -50,9 +46,7 @@ namespace Vp790Calc
         public static string ConvertStringHexTo_dolar(string str)
         {
             string strResult = "";
-            List<string> strList;
-            strList = Split(str, 2);
-            foreach (var item in strList)
+            foreach (var item in Split(str, 2))
             {
                 strResult = strResult + string.Format("{0}$", item);
             }

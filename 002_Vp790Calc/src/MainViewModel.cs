@@ -337,43 +337,23 @@ namespace Vp790Calc
             switch (myType)
             {
                 case "UWORD16":
-                    ushort uIntegerValue1;
-
-                    uIntegerValue1 = Convert.ToUInt16(Value1);
-
-                    _textValue = uIntegerValue1.ToString("X4");
+                    _textValue = Convert.ToUInt16(Value1).ToString("X4");
 
                     break;
                 case "SWORD16":
-                    short iIntegerValue1;
-
-                    iIntegerValue1 = Convert.ToInt16(Value1);
-
-                    _textValue = iIntegerValue1.ToString("X4");
+                    _textValue = Convert.ToInt16(Value1).ToString("X4");
 
                     break;
                 case "UWORD32":
-                    uint uLongValue1;
-
-                    uLongValue1 = Convert.ToUInt32(Value1);
-
-                    _textValue = uLongValue1.ToString("X8");
+                    _textValue = Convert.ToUInt32(Value1).ToString("X8");
 
                     break;
                 case "SWORD32":
-                    int iLongValue1;
-
-                    iLongValue1 = Convert.ToInt32(Value1);
-
-                    _textValue = iLongValue1.ToString("X8");
+                    _textValue = Convert.ToInt32(Value1).ToString("X8");
 
                     break;
                 case "BYTE":
-                    byte ByteValue;
-
-                    ByteValue = Convert.ToByte(Value1);
-
-                    _textValue = ByteValue.ToString("X2");
+                    _textValue = Convert.ToByte(Value1).ToString("X2");
 
                     break;
                 case "STRING":
@@ -403,11 +383,7 @@ namespace Vp790Calc
                 }
                 else
                 {
-                    uint uInteger2Value2;
-
-                    uInteger2Value2 = Convert.ToUInt32(Value2);
-
-                    _textValue = _textValue + uInteger2Value2.ToString("X8");
+                    _textValue = _textValue + Convert.ToUInt32(Value2).ToString("X8");
                 }
             }
 

@@ -15,13 +15,9 @@ namespace Vp790Calc.UserControls
     {
         public About()
         {
-            // version
-            Assembly asm;
-            Version ver;
-            asm = Assembly.GetExecutingAssembly();
-            ver = asm.GetName().Version;
             InitializeComponent();
-            VersionText.Text = ver.ToString();
+            // version
+            VersionText.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)

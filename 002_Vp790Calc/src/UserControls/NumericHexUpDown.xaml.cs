@@ -79,7 +79,6 @@ namespace Vp790Calc.UserControls
 
 		private static object CoerceMinVal(System.Windows.DependencyObject d, object value)
 		{
-			var min = ((NumericHexUpDown)d).MinVal;
 			return value;
 		}
 

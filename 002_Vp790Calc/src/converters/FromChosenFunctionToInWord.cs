@@ -40,7 +40,7 @@ namespace Vp790Calc.converters
                         
                         else if ((values[1]) is DiscreteValue)
                         {
-                            return wordResult = wordResult + " to value: " +((DiscreteValue)values[1]).description;
+                            return wordResult + " to value: " + ((DiscreteValue)values[1]).description;
                         }
                         else
                         {
@@ -50,7 +50,7 @@ namespace Vp790Calc.converters
                     }
                     else if (selectedSubfunction.InputParameters.Count == 1 && (selectedSubfunction.InputParameters[0].Range as StringRange) != null)
                     {
-                        return wordResult = wordResult + " to value: " + values[1] ?? null;
+                        return wordResult + " to value: " + values[1];
                     }
                     
                 }
