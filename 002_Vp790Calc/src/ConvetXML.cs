@@ -12,28 +12,28 @@ namespace Vp790Calc
     {
 
         System.Reflection.Assembly _assembly;
-        StreamReader r;
-        XmlSerializer s;
-        FunctionList f;
+        StreamReader _reader;
+        XmlSerializer _serializer;
+        FunctionList _functionList;
 
         public ConvetXML()
         {
-            // Failures while opening the resource are swallowed, leaving r unset for Deserialize.
+            // Failures while opening the resource are swallowed, leaving _reader unset for Deserialize.
             try
             {
                 _assembly = System.Reflection.Assembly.GetExecutingAssembly();
-                r = new StreamReader(_assembly.GetManifestResourceStream("Vp790Calc.Vp-790FunctionList.xml"));
+                _reader = new StreamReader(_assembly.GetManifestResourceStream("Vp790Calc.Vp-790FunctionList.xml"));
             }
             catch { }
-            s = new XmlSerializer(typeof(FunctionList));
+            _serializer = new XmlSerializer(typeof(FunctionList));
 
-            f = ((FunctionList)s.Deserialize(r));
-            r.Dispose();
+            _functionList = (FunctionList)_serializer.Deserialize(_reader);
+            _reader.Dispose();
         }
 
         public FunctionList getsubfunctions()
         {
-            return f;
+            return _functionList;
         }
     }
 }
