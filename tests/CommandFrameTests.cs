@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Vp790Calc.Tests
 {
-    // Job 4: the frame (SA header when serial, TP header, PF message) built from the chosen
+    // The frame (SA header when serial, TP header, PF message) built from the chosen
     // function and its value, as the value inputs set it.
     public class CommandFrameTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Vp790Calc.Tests
 {
-    // Jobs 5, 6 and 7 as far as they run without the device.
+    // Copying, connecting and sending, as far as they run without the device.
     public class CopyAndSendTests
     {
         private readonly MainViewModel _vm = new MainViewModel();

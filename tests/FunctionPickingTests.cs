@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Vp790Calc.Tests
 {
-    // Job 2: the function list comes from the embedded resource and is picked as the window's
+    // The function list comes from the embedded resource and is picked as the window's
     // combo boxes pick it: main function, then sub1, then sub2 where sub2 is not "empty".
     public class FunctionPickingTests
     {
